@@ -38,6 +38,7 @@ public class LevelSelectButtonController : MonoBehaviour
 	// called when the level select scene awakes
 	void Awake()
 	{
+		mCurrentWorld = GameManager.Instance.CurrentWorld;
 		// find the ratio of the cachedwidth of the camera for on 
 		// screen size of the background plane mesh
 		// Ratioed to the level screen buttons
