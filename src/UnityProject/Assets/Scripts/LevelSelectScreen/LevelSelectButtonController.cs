@@ -49,7 +49,7 @@ public class LevelSelectButtonController : MonoBehaviour
 		float screenAspectRatio = aspectRatio / Utilities.ReferenceAspectRatio;
 		
 		mButtonList = new List<Transform>();
-		for (int i = 0; i < 12; i++)
+		for (int i = 0; i < GameManager.kLevelsPerWorld[0]; i++)
 		{
 			// Grab the Ratioed to background x coordinates
 			float x = xCoordinates[i % mNumButtonsPerRow] * ratio ;
